@@ -191,6 +191,7 @@ namespace HeatmapBuilder
 			this.fontDialog = new System.Windows.Forms.FontDialog();
 			this.color2Dialog = new System.Windows.Forms.ColorDialog();
 			this.saveImageDialog = new System.Windows.Forms.SaveFileDialog();
+			this.openInputFileDialog = new System.Windows.Forms.OpenFileDialog();
 			this.fileFormatGroupBox.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.numBinsTrackBar)).BeginInit();
 			this.numBinsGroupBox.SuspendLayout();
@@ -1007,9 +1008,8 @@ namespace HeatmapBuilder
 		/// </summary>
 		private void inputFileButton_Click(object sender, System.EventArgs e)
 		{
-			// A new dialog is built each time, and its FileName is read later by the loader and
-			// the link label. The form keeps the last one.
-			openInputFileDialog = new OpenFileDialog();
+			// The dialog is created once in InitializeComponent, so a cancelled selection keeps the
+			// FileName of the loaded file, which the loader and the link label read.
 			openInputFileDialog.Filter = "txt files (*.txt)|*.txt|All files (*.*)|*.*";
 			openInputFileDialog.FilterIndex = 1;
 			openInputFileDialog.RestoreDirectory = false;
@@ -2636,11 +2636,11 @@ namespace HeatmapBuilder
 				}
 				catch (OverflowException)
 				{
-					// The row number is 1-based and counts the header. The column comes from
-					// IndexOf, so a duplicate value earlier in the row reports the earlier column.
+					// The row number is 1-based and counts the header. The column is searched for
+					// from the first numeric field, so a label with the same text is passed over.
 					String err = "Conversion from string-to-double overflowed. Check numerical values at row " +
 						(listOfRows.IndexOf(rowEnum.Current) + 1) + " column " +
-						(((ArrayList)rowEnum.Current).IndexOf(colEnum.Current) + 1);
+						(((ArrayList)rowEnum.Current).IndexOf(colEnum.Current, 2) + 1);
 					MessageBox.Show(this, err, "Error!",
 						MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return false;
@@ -2649,7 +2649,7 @@ namespace HeatmapBuilder
 				{
 					String err = "The string was not formatted as a double. Check numerical values at row " + 
 						(listOfRows.IndexOf(rowEnum.Current) + 1) + " column " +
-						(((ArrayList)rowEnum.Current).IndexOf(colEnum.Current) + 1);
+						(((ArrayList)rowEnum.Current).IndexOf(colEnum.Current, 2) + 1);
 					MessageBox.Show(this, err, "Error!",
 						MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return false;
@@ -2658,7 +2658,7 @@ namespace HeatmapBuilder
 				{
 					String err = "The string pointed to null. Check numerical values at row " +
 						(listOfRows.IndexOf(rowEnum.Current) + 1) + " column " +
-						(((ArrayList)rowEnum.Current).IndexOf(colEnum.Current) + 1);
+						(((ArrayList)rowEnum.Current).IndexOf(colEnum.Current, 2) + 1);
 					MessageBox.Show(this, err, "Error!",
 						MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return false;
@@ -2688,7 +2688,7 @@ namespace HeatmapBuilder
 					{
 						String err = "Conversion from string-to-double overflowed. Check numerical values at row " +
 							(listOfRows.IndexOf(rowEnum.Current) + 1) + " column " +
-							(((ArrayList)rowEnum.Current).IndexOf(colEnum.Current) + 1);
+							(((ArrayList)rowEnum.Current).IndexOf(colEnum.Current, 2) + 1);
 						MessageBox.Show(this, err, "Error!",
 							MessageBoxButtons.OK, MessageBoxIcon.Error);
 						return false;
@@ -2697,7 +2697,7 @@ namespace HeatmapBuilder
 					{
 						String err = "The string was not formatted as a double. Check numerical values at row " + 
 							(listOfRows.IndexOf(rowEnum.Current) + 1) + " column " +
-							(((ArrayList)rowEnum.Current).IndexOf(colEnum.Current) + 1);
+							(((ArrayList)rowEnum.Current).IndexOf(colEnum.Current, 2) + 1);
 						MessageBox.Show(this, err, "Error!",
 							MessageBoxButtons.OK, MessageBoxIcon.Error);
 						return false;
@@ -2706,7 +2706,7 @@ namespace HeatmapBuilder
 					{
 						String err = "The string pointed to null. Check numerical values at row " +
 							(listOfRows.IndexOf(rowEnum.Current) + 1) + " column " +
-							(((ArrayList)rowEnum.Current).IndexOf(colEnum.Current) + 1);
+							(((ArrayList)rowEnum.Current).IndexOf(colEnum.Current, 2) + 1);
 						MessageBox.Show(this, err, "Error!",
 							MessageBoxButtons.OK, MessageBoxIcon.Error);
 						return false;
@@ -2736,7 +2736,7 @@ namespace HeatmapBuilder
 			{
 				String err = "Conversion from string-to-double overflowed. Check numerical values at row " +
 					index + " column " +
-					(list.IndexOf(colEnum.Current) + 1);
+					(list.IndexOf(colEnum.Current, 2) + 1);
 				MessageBox.Show(this, err, "Error!",
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
@@ -2745,7 +2745,7 @@ namespace HeatmapBuilder
 			{
 				String err = "The string was not formatted as a double. Check numerical values at row " + 
 					index + " column " +
-					(list.IndexOf(colEnum.Current) + 1);
+					(list.IndexOf(colEnum.Current, 2) + 1);
 				MessageBox.Show(this, err, "Error!",
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
@@ -2754,7 +2754,7 @@ namespace HeatmapBuilder
 			{
 				String err = "The string pointed to null. Check numerical values at row " +
 					index + " column " +
-					(list.IndexOf(colEnum.Current) + 1);
+					(list.IndexOf(colEnum.Current, 2) + 1);
 				MessageBox.Show(this, err, "Error!",
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
@@ -2774,7 +2774,7 @@ namespace HeatmapBuilder
 				{
 					String err = "Conversion from string-to-double overflowed. Check numerical values at row " +
 						index + " column " +
-						(list.IndexOf(colEnum.Current) + 1);
+						(list.IndexOf(colEnum.Current, 2) + 1);
 					MessageBox.Show(this, err, "Error!",
 						MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return false;
@@ -2783,7 +2783,7 @@ namespace HeatmapBuilder
 				{
 					String err = "The string was not formatted as a double. Check numerical values at row " + 
 						index + " column " +
-						(list.IndexOf(colEnum.Current) + 1);
+						(list.IndexOf(colEnum.Current, 2) + 1);
 					MessageBox.Show(this, err, "Error!",
 						MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return false;
@@ -2792,7 +2792,7 @@ namespace HeatmapBuilder
 				{
 					String err = "The string pointed to null. Check numerical values at row " +
 						index + " column " +
-						(list.IndexOf(colEnum.Current) + 1);
+						(list.IndexOf(colEnum.Current, 2) + 1);
 					MessageBox.Show(this, err, "Error!",
 						MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return false;

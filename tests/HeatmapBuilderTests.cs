@@ -113,6 +113,27 @@ namespace HeatmapBuilder.Tests
 		}
 
 		[Fact]
+		public void CancellingAnotherSelectionKeepsTheLoadedFile()
+		{
+			Load(Table);
+			Assert.Equal(new[] { "Open" }, Click("inputFileButton_Click", null));
+			Assert.Equal(input, Get<LinkLabel>("fileLinkLabel").Text);
+			// The link and the loader read the dialog's FileName.
+			Assert.Equal(input, Get<OpenFileDialog>("openInputFileDialog").FileName);
+		}
+
+		[Fact]
+		public void ANonNumericCellIsReportedWithItsOwnColumnUnderBothSortings()
+		{
+			Load("id\tname\ta\tb\ng7\tNA\t1.5\tNA\n");
+			String[] message = { "The string was not formatted as a double. Check numerical values at row 2 column 4" };
+			// No save dialog follows: nothing is drawn.
+			Assert.Equal(message, Generate());
+			Get<RadioButton>("absValSortRadioButton").Checked = true;
+			Assert.Equal(message, Generate());
+		}
+
+		[Fact]
 		public void NumberOfBinsTrackBarAndTextBoxFollowEachOther()
 		{
 			TrackBar bar = Get<TrackBar>("numBinsTrackBar");
