@@ -1401,6 +1401,8 @@ namespace HeatmapBuilder
 					String intMsg = "Error in reading horizontal label at row " + (listOfRows.IndexOf(itemRow) + 1);
 					MessageBox.Show(this, intMsg, "Error!",
 						MessageBoxButtons.OK, MessageBoxIcon.Error);
+					defaultgraphic.Dispose();
+					defaultmap.Dispose();
 					// -1 tells callers that a row had no label at this index.
 					return -1;
 				}
@@ -1411,6 +1413,8 @@ namespace HeatmapBuilder
 					maxLen = size2.Width;
 			}
 
+			defaultgraphic.Dispose();
+			defaultmap.Dispose();
 			return maxLen;
 		}
 
@@ -1436,6 +1440,8 @@ namespace HeatmapBuilder
 					String intMsg = "Error in reading horizontal label at row " + (listOfRows.IndexOf(itemRow) + 1);
 					MessageBox.Show(this, intMsg, "Error!",
 						MessageBoxButtons.OK, MessageBoxIcon.Error);
+					defaultgraphic.Dispose();
+					defaultmap.Dispose();
 					return -1;
 				}
 
@@ -1445,6 +1451,8 @@ namespace HeatmapBuilder
 					maxLen = size2.Width;
 			}
 
+			defaultgraphic.Dispose();
+			defaultmap.Dispose();
 			return maxLen;
 		}
 
@@ -1469,6 +1477,8 @@ namespace HeatmapBuilder
 					String intMsg = "Error in reading horizontal label at row " + (listOfRows.IndexOf(itemRow) + 1);
 					MessageBox.Show(this, intMsg, "Error!",
 						MessageBoxButtons.OK, MessageBoxIcon.Error);
+					defaultgraphic.Dispose();
+					defaultmap.Dispose();
 					return -1;
 				}
 
@@ -1477,6 +1487,8 @@ namespace HeatmapBuilder
 				if(size2.Width > maxLen)
 					maxLen = size2.Width;
 			}
+			defaultgraphic.Dispose();
+			defaultmap.Dispose();
 			return maxLen;
 		}
 
@@ -1498,6 +1510,8 @@ namespace HeatmapBuilder
 			{
 				MessageBox.Show(this, "Error in reading vertical labels in first row", "Error!",
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
+				defaultgraphic.Dispose();
+				defaultmap.Dispose();
 				return -1;
 			}
 			col.MoveNext();
@@ -1518,6 +1532,8 @@ namespace HeatmapBuilder
 				}
 			}
 
+			defaultgraphic.Dispose();
+			defaultmap.Dispose();
 			return maxLen;
 		}
 
@@ -1823,6 +1839,10 @@ namespace HeatmapBuilder
 			{
 				generateImageProgressBar.Value = 0;
 				generateImageStatusBar.Text = "";
+				graphicIO.Dispose();
+				theOutputImage.Dispose();
+				blackPen.Dispose();
+				textBrush.Dispose();
 				return;
 			}
 
@@ -1888,19 +1908,19 @@ namespace HeatmapBuilder
 						// Each channel steps linearly from color1 toward color2, sampled at the
 						// centre of the bin (bin - 0.5). Example: R from 255 to 0 with 5 bins
 						// gives a step of 51; bin 1 gives 255 - 25.5 = 229.
-						if(color1Button.BackColor.R > color2Button.BackColor.R) red = (int)(colorMaxR - (colorMaxR - colorMinR)/numBins * (bin - 0.5));
-						else if(color1Button.BackColor.R < color2Button.BackColor.R) red = (int)(colorMinR + (colorMaxR - colorMinR)/numBins * (bin - 0.5));
+						if(color1Button.BackColor.R > color2Button.BackColor.R) red = (int)(colorMaxR - (colorMaxR - colorMinR)/(double)numBins * (bin - 0.5));
+						else if(color1Button.BackColor.R < color2Button.BackColor.R) red = (int)(colorMinR + (colorMaxR - colorMinR)/(double)numBins * (bin - 0.5));
 						else red = colorMaxR;
 
 						// The green channel follows the same rule as red. Equal endpoints keep the
 						// channel constant.
-						if(color1Button.BackColor.G > color2Button.BackColor.G) green = (int)(colorMaxG - (colorMaxG - colorMinG)/numBins * (bin - 0.5));
-						else if(color1Button.BackColor.G < color2Button.BackColor.G) green = (int)(colorMinG + (colorMaxG - colorMinG)/numBins * (bin - 0.5));
+						if(color1Button.BackColor.G > color2Button.BackColor.G) green = (int)(colorMaxG - (colorMaxG - colorMinG)/(double)numBins * (bin - 0.5));
+						else if(color1Button.BackColor.G < color2Button.BackColor.G) green = (int)(colorMinG + (colorMaxG - colorMinG)/(double)numBins * (bin - 0.5));
 						else green = colorMaxG;
 
 						// The blue channel follows the same rule as red.
-						if(color1Button.BackColor.B > color2Button.BackColor.B) blue = (int)(colorMaxB - (colorMaxB - colorMinB)/numBins * (bin - 0.5));
-						else if(color1Button.BackColor.B < color2Button.BackColor.B) blue = (int)(colorMinB + (colorMaxB - colorMinB)/numBins * (bin - 0.5));
+						if(color1Button.BackColor.B > color2Button.BackColor.B) blue = (int)(colorMaxB - (colorMaxB - colorMinB)/(double)numBins * (bin - 0.5));
+						else if(color1Button.BackColor.B < color2Button.BackColor.B) blue = (int)(colorMinB + (colorMaxB - colorMinB)/(double)numBins * (bin - 0.5));
 						else blue = colorMaxB;
 					}
 					textBrush.Color = Color.FromArgb(0xFF, red, green, blue);
@@ -1919,16 +1939,16 @@ namespace HeatmapBuilder
 						if(colWidth < rowHeight)
 						{
 							if(possibleInt >= (minMax.max + minMax.min)/2) // red
-								fillRectHeight = (float)colWidth * (((float)bin - (float)(numBins / 2)) / (numBins / 2));
+								fillRectHeight = (float)colWidth * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f));
 							else
-								fillRectHeight = (float)colWidth * (((float)(numBins / 2) - (float)bin) / (numBins / 2));
+								fillRectHeight = (float)colWidth * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f));
 						}
 						else
 						{
 							if(possibleInt >= (minMax.max + minMax.min)/2) // red
-								fillRectHeight = (float)rowHeight * (((float)bin - (float)(numBins / 2)) / (numBins / 2));
+								fillRectHeight = (float)rowHeight * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f));
 							else
-								fillRectHeight = (float)rowHeight * (((float)(numBins / 2) - (float)bin) / (numBins / 2));
+								fillRectHeight = (float)rowHeight * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f));
 						}
 
 						// Centring keeps the blot in the middle of the cell whatever its diameter.
@@ -1946,21 +1966,21 @@ namespace HeatmapBuilder
 							// The fill is anchored to the bottom of the cell, so Y is the cell
 							// bottom minus the fill height. The same fraction as the ink blot
 							// scales the height.
-							fillRectY = yTraversed + rowHeight - (float)rowHeight * (((float)bin - (float)(numBins / 2)) / (numBins / 2));
+							fillRectY = yTraversed + rowHeight - (float)rowHeight * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f));
 							graphicIO.FillRectangle(textBrush, 
 								fillRectX, 
 								fillRectY, 
 								colWidth, 
-								(float)rowHeight * (((float)bin - (float)(numBins / 2)) / (numBins / 2)));
+								(float)rowHeight * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f)));
 						}
 						else
 						{
-							fillRectY = yTraversed + rowHeight - (float)rowHeight * (((float)(numBins / 2) - (float)bin) / (numBins / 2));
+							fillRectY = yTraversed + rowHeight - (float)rowHeight * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f));
 							graphicIO.FillRectangle(textBrush, 
 								fillRectX, 
 								fillRectY, 
 								colWidth, 
-								(float)rowHeight * (((float)(numBins / 2) - (float)bin) / (numBins / 2)));
+								(float)rowHeight * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f)));
 						}
 					}
 					else if(horizontalFillRadioButton.Checked == true)
@@ -1973,13 +1993,13 @@ namespace HeatmapBuilder
 							graphicIO.FillRectangle(textBrush, 
 								fillRectX, 
 								fillRectY, 
-								(float)colWidth * (((float)bin - (float)(numBins / 2)) / (numBins / 2)), 
+								(float)colWidth * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f)), 
 								rowHeight);
 						else
 							graphicIO.FillRectangle(textBrush, 
 								fillRectX, 
 								fillRectY, 
-								(float)colWidth * (((float)(numBins / 2) - (float)bin) / (numBins / 2)), 
+								(float)colWidth * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f)), 
 								rowHeight);
 					}
 
@@ -2067,53 +2087,57 @@ namespace HeatmapBuilder
 				generateImageStatusBar.Text = "Saving image...";
 				generateImageProgressBar.PerformStep();
 
-				if((String)outputFileFormatListBox.SelectedItem == "PNG file")
+				// A target that can't be written, or a full disk, is reported instead of saved.
+				try
 				{
-					// FileMode.Create overwrites an existing file of the same name.
-					FileStream imageFile = new FileStream(saveImageDialog.FileName, FileMode.Create);
-					theOutputImage.Save(imageFile, System.Drawing.Imaging.ImageFormat.Png);
-					imageFile.Close();
-				}
-				else if((String)outputFileFormatListBox.SelectedItem == "GIF file")
-				{
-					FileStream imageFile = new FileStream(saveImageDialog.FileName, FileMode.Create);
-					theOutputImage.Save(imageFile, System.Drawing.Imaging.ImageFormat.Gif);
-					imageFile.Close();
-				}
-				else if((String)outputFileFormatListBox.SelectedItem == "JPEG file")
-				{
-					FileStream imageFile = new FileStream(saveImageDialog.FileName, FileMode.Create);
-					theOutputImage.Save(imageFile, System.Drawing.Imaging.ImageFormat.Jpeg);
-					imageFile.Close();
-				}
-				else if((String)outputFileFormatListBox.SelectedItem == "BMP file")
-				{
-					FileStream imageFile = new FileStream(saveImageDialog.FileName, FileMode.Create);
-					theOutputImage.Save(imageFile, System.Drawing.Imaging.ImageFormat.Bmp);
-					imageFile.Close();
-				}
-				else if((String)outputFileFormatListBox.SelectedItem == "TIFF file")
-				{
-					FileStream imageFile = new FileStream(saveImageDialog.FileName, FileMode.Create);
-					theOutputImage.Save(imageFile, System.Drawing.Imaging.ImageFormat.Tiff);
-					imageFile.Close();
-				}
+					if((String)outputFileFormatListBox.SelectedItem == "PNG file")
+					{
+						// FileMode.Create overwrites an existing file of the same name.
+						using(FileStream imageFile = new FileStream(saveImageDialog.FileName, FileMode.Create))
+							theOutputImage.Save(imageFile, System.Drawing.Imaging.ImageFormat.Png);
+					}
+					else if((String)outputFileFormatListBox.SelectedItem == "GIF file")
+					{
+						using(FileStream imageFile = new FileStream(saveImageDialog.FileName, FileMode.Create))
+							theOutputImage.Save(imageFile, System.Drawing.Imaging.ImageFormat.Gif);
+					}
+					else if((String)outputFileFormatListBox.SelectedItem == "JPEG file")
+					{
+						using(FileStream imageFile = new FileStream(saveImageDialog.FileName, FileMode.Create))
+							theOutputImage.Save(imageFile, System.Drawing.Imaging.ImageFormat.Jpeg);
+					}
+					else if((String)outputFileFormatListBox.SelectedItem == "BMP file")
+					{
+						using(FileStream imageFile = new FileStream(saveImageDialog.FileName, FileMode.Create))
+							theOutputImage.Save(imageFile, System.Drawing.Imaging.ImageFormat.Bmp);
+					}
+					else if((String)outputFileFormatListBox.SelectedItem == "TIFF file")
+					{
+						using(FileStream imageFile = new FileStream(saveImageDialog.FileName, FileMode.Create))
+							theOutputImage.Save(imageFile, System.Drawing.Imaging.ImageFormat.Tiff);
+					}
 
-				generateImageProgressBar.Value = listOfRows.Count;
-				generateImageStatusBar.Text = "Saving image... done!";
-				MessageBox.Show(this, "Heatmap image saved at " + saveImageDialog.FileName, "Heatmap generated!",
-					MessageBoxButtons.OK, MessageBoxIcon.Information);
-				if(openHeatmapCheckBox.Checked == true)
+					generateImageProgressBar.Value = listOfRows.Count;
+					generateImageStatusBar.Text = "Saving image... done!";
+					MessageBox.Show(this, "Heatmap image saved at " + saveImageDialog.FileName, "Heatmap generated!",
+						MessageBoxButtons.OK, MessageBoxIcon.Information);
+					if(openHeatmapCheckBox.Checked == true)
+					{
+						try
+						{
+							Process.Start(saveImageDialog.FileName);
+						}
+						catch (Exception) 
+						{
+							MessageBox.Show(this, "Error in opening file - check path", "Error!",
+								MessageBoxButtons.OK, MessageBoxIcon.Error);
+						}
+					}
+				}
+				catch (Exception)
 				{
-					try
-					{
-						Process.Start(saveImageDialog.FileName);
-					}
-					catch (Exception) 
-					{
-						MessageBox.Show(this, "Error in opening file - check path", "Error!",
-							MessageBoxButtons.OK, MessageBoxIcon.Error);
-					}
+					MessageBox.Show(this, "Error in saving file - check path", "Error!",
+						MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
 			else
@@ -2124,6 +2148,10 @@ namespace HeatmapBuilder
 			// The progress display is reset whether or not the image was saved.
 			generateImageProgressBar.Value = 0;
 			generateImageStatusBar.Text = "";
+			graphicIO.Dispose();
+			theOutputImage.Dispose();
+			blackPen.Dispose();
+			textBrush.Dispose();
 		}
 
 		private void GenerateRowNormalImage()
@@ -2321,6 +2349,10 @@ namespace HeatmapBuilder
 				{
 					generateImageProgressBar.Value = 0;
 					generateImageStatusBar.Text = "";
+					graphicIO.Dispose();
+					theOutputImage.Dispose();
+					blackPen.Dispose();
+					textBrush.Dispose();
 					return;
 				}
 				// Each row is binned against its own range, so every row uses the full colour
@@ -2373,16 +2405,16 @@ namespace HeatmapBuilder
 					else // make red, blue, green from colors
 					{
 
-						if(color1Button.BackColor.R > color2Button.BackColor.R) red = (int)(colorMaxR - (colorMaxR - colorMinR)/numBins * (bin - 0.5));
-						else if(color1Button.BackColor.R < color2Button.BackColor.R) red = (int)(colorMinR + (colorMaxR - colorMinR)/numBins * (bin - 0.5));
+						if(color1Button.BackColor.R > color2Button.BackColor.R) red = (int)(colorMaxR - (colorMaxR - colorMinR)/(double)numBins * (bin - 0.5));
+						else if(color1Button.BackColor.R < color2Button.BackColor.R) red = (int)(colorMinR + (colorMaxR - colorMinR)/(double)numBins * (bin - 0.5));
 						else red = colorMaxR;
 
-						if(color1Button.BackColor.G > color2Button.BackColor.G) green = (int)(colorMaxG - (colorMaxG - colorMinG)/numBins * (bin - 0.5));
-						else if(color1Button.BackColor.G < color2Button.BackColor.G) green = (int)(colorMinG + (colorMaxG - colorMinG)/numBins * (bin - 0.5));
+						if(color1Button.BackColor.G > color2Button.BackColor.G) green = (int)(colorMaxG - (colorMaxG - colorMinG)/(double)numBins * (bin - 0.5));
+						else if(color1Button.BackColor.G < color2Button.BackColor.G) green = (int)(colorMinG + (colorMaxG - colorMinG)/(double)numBins * (bin - 0.5));
 						else green = colorMaxG;
 
-						if(color1Button.BackColor.B > color2Button.BackColor.B) blue = (int)(colorMaxB - (colorMaxB - colorMinB)/numBins * (bin - 0.5));
-						else if(color1Button.BackColor.B < color2Button.BackColor.B) blue = (int)(colorMinB + (colorMaxB - colorMinB)/numBins * (bin - 0.5));
+						if(color1Button.BackColor.B > color2Button.BackColor.B) blue = (int)(colorMaxB - (colorMaxB - colorMinB)/(double)numBins * (bin - 0.5));
+						else if(color1Button.BackColor.B < color2Button.BackColor.B) blue = (int)(colorMinB + (colorMaxB - colorMinB)/(double)numBins * (bin - 0.5));
 						else blue = colorMaxB;
 					}
 					textBrush.Color = Color.FromArgb(0xFF, red, green, blue);
@@ -2402,16 +2434,16 @@ namespace HeatmapBuilder
 						if(colWidth < rowHeight)
 						{
 							if(possibleInt >= (minMax.max + minMax.min)/2) // red
-								fillRectHeight = (float)colWidth * (((float)bin - (float)(numBins / 2)) / (numBins / 2));
+								fillRectHeight = (float)colWidth * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f));
 							else
-								fillRectHeight = (float)colWidth * (((float)(numBins / 2) - (float)bin) / (numBins / 2));
+								fillRectHeight = (float)colWidth * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f));
 						}
 						else
 						{
 							if(possibleInt >= (minMax.max + minMax.min)/2) // red
-								fillRectHeight = (float)rowHeight * (((float)bin - (float)(numBins / 2)) / (numBins / 2));
+								fillRectHeight = (float)rowHeight * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f));
 							else
-								fillRectHeight = (float)rowHeight * (((float)(numBins / 2) - (float)bin) / (numBins / 2));
+								fillRectHeight = (float)rowHeight * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f));
 						}
 
 						fillRectX = xTraversed + (colWidth - fillRectHeight) / 2;
@@ -2425,21 +2457,21 @@ namespace HeatmapBuilder
 						fillRectX = xTraversed;
 						if(possibleInt >= (minMax.max + minMax.min)/2) // red
 						{
-							fillRectY = yTraversed + rowHeight - (float)rowHeight * (((float)bin - (float)(numBins / 2)) / (numBins / 2));
+							fillRectY = yTraversed + rowHeight - (float)rowHeight * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f));
 							graphicIO.FillRectangle(textBrush, 
 								fillRectX, 
 								fillRectY, 
 								colWidth, 
-								(float)rowHeight * (((float)bin - (float)(numBins / 2)) / (numBins / 2)));
+								(float)rowHeight * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f)));
 						}
 						else
 						{
-							fillRectY = yTraversed + rowHeight - (float)rowHeight * (((float)(numBins / 2) - (float)bin) / (numBins / 2));
+							fillRectY = yTraversed + rowHeight - (float)rowHeight * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f));
 							graphicIO.FillRectangle(textBrush, 
 								fillRectX, 
 								fillRectY, 
 								colWidth, 
-								(float)rowHeight * (((float)(numBins / 2) - (float)bin) / (numBins / 2)));
+								(float)rowHeight * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f)));
 						}
 					}
 					else if(horizontalFillRadioButton.Checked == true)
@@ -2450,13 +2482,13 @@ namespace HeatmapBuilder
 							graphicIO.FillRectangle(textBrush, 
 								fillRectX, 
 								fillRectY, 
-								(float)colWidth * (((float)bin - (float)(numBins / 2)) / (numBins / 2)), 
+								(float)colWidth * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f)), 
 								rowHeight);
 						else
 							graphicIO.FillRectangle(textBrush, 
 								fillRectX, 
 								fillRectY, 
-								(float)colWidth * (((float)(numBins / 2) - (float)bin) / (numBins / 2)), 
+								(float)colWidth * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f)), 
 								rowHeight);
 					}
 
@@ -2536,52 +2568,56 @@ namespace HeatmapBuilder
 				generateImageProgressBar.PerformStep();
 				generateImageStatusBar.Text = "Saving image...";
 
-				if((String)outputFileFormatListBox.SelectedItem == "PNG file")
+				// A target that can't be written, or a full disk, is reported instead of saved.
+				try
 				{
-					FileStream imageFile = new FileStream(saveImageDialog.FileName, FileMode.Create);
-					theOutputImage.Save(imageFile, System.Drawing.Imaging.ImageFormat.Png);
-					imageFile.Close();
-				}
-				else if((String)outputFileFormatListBox.SelectedItem == "GIF file")
-				{
-					FileStream imageFile = new FileStream(saveImageDialog.FileName, FileMode.Create);
-					theOutputImage.Save(imageFile, System.Drawing.Imaging.ImageFormat.Gif);
-					imageFile.Close();
-				}
-				else if((String)outputFileFormatListBox.SelectedItem == "JPEG file")
-				{
-					FileStream imageFile = new FileStream(saveImageDialog.FileName, FileMode.Create);
-					theOutputImage.Save(imageFile, System.Drawing.Imaging.ImageFormat.Jpeg);
-					imageFile.Close();
-				}
-				else if((String)outputFileFormatListBox.SelectedItem == "BMP file")
-				{
-					FileStream imageFile = new FileStream(saveImageDialog.FileName, FileMode.Create);
-					theOutputImage.Save(imageFile, System.Drawing.Imaging.ImageFormat.Bmp);
-					imageFile.Close();
-				}
-				else if((String)outputFileFormatListBox.SelectedItem == "TIFF file")
-				{
-					FileStream imageFile = new FileStream(saveImageDialog.FileName, FileMode.Create);
-					theOutputImage.Save(imageFile, System.Drawing.Imaging.ImageFormat.Tiff);
-					imageFile.Close();
-				}
+					if((String)outputFileFormatListBox.SelectedItem == "PNG file")
+					{
+						using(FileStream imageFile = new FileStream(saveImageDialog.FileName, FileMode.Create))
+							theOutputImage.Save(imageFile, System.Drawing.Imaging.ImageFormat.Png);
+					}
+					else if((String)outputFileFormatListBox.SelectedItem == "GIF file")
+					{
+						using(FileStream imageFile = new FileStream(saveImageDialog.FileName, FileMode.Create))
+							theOutputImage.Save(imageFile, System.Drawing.Imaging.ImageFormat.Gif);
+					}
+					else if((String)outputFileFormatListBox.SelectedItem == "JPEG file")
+					{
+						using(FileStream imageFile = new FileStream(saveImageDialog.FileName, FileMode.Create))
+							theOutputImage.Save(imageFile, System.Drawing.Imaging.ImageFormat.Jpeg);
+					}
+					else if((String)outputFileFormatListBox.SelectedItem == "BMP file")
+					{
+						using(FileStream imageFile = new FileStream(saveImageDialog.FileName, FileMode.Create))
+							theOutputImage.Save(imageFile, System.Drawing.Imaging.ImageFormat.Bmp);
+					}
+					else if((String)outputFileFormatListBox.SelectedItem == "TIFF file")
+					{
+						using(FileStream imageFile = new FileStream(saveImageDialog.FileName, FileMode.Create))
+							theOutputImage.Save(imageFile, System.Drawing.Imaging.ImageFormat.Tiff);
+					}
 
-				generateImageProgressBar.Value = listOfRows.Count;
-				generateImageStatusBar.Text = "Saving image... done!";
-				MessageBox.Show(this, "Heatmap image saved at " + saveImageDialog.FileName, "Heatmap generated!",
-					MessageBoxButtons.OK, MessageBoxIcon.Information);
-				if(openHeatmapCheckBox.Checked == true)
+					generateImageProgressBar.Value = listOfRows.Count;
+					generateImageStatusBar.Text = "Saving image... done!";
+					MessageBox.Show(this, "Heatmap image saved at " + saveImageDialog.FileName, "Heatmap generated!",
+						MessageBoxButtons.OK, MessageBoxIcon.Information);
+					if(openHeatmapCheckBox.Checked == true)
+					{
+						try
+						{
+							Process.Start(saveImageDialog.FileName);
+						}
+						catch (Exception) 
+						{
+							MessageBox.Show(this, "Error in opening file - check path", "Error!",
+								MessageBoxButtons.OK, MessageBoxIcon.Error);
+						}
+					}
+				}
+				catch (Exception)
 				{
-					try
-					{
-						Process.Start(saveImageDialog.FileName);
-					}
-					catch (Exception) 
-					{
-						MessageBox.Show(this, "Error in opening file - check path", "Error!",
-							MessageBoxButtons.OK, MessageBoxIcon.Error);
-					}
+					MessageBox.Show(this, "Error in saving file - check path", "Error!",
+						MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
 			else
@@ -2591,6 +2627,10 @@ namespace HeatmapBuilder
 			}
 			generateImageProgressBar.Value = 0;
 			generateImageStatusBar.Text = "";
+			graphicIO.Dispose();
+			theOutputImage.Dispose();
+			blackPen.Dispose();
+			textBrush.Dispose();
 		}
 
 		/// <summary>

@@ -212,6 +212,13 @@ namespace HeatmapBuilder.Tests
 			Get<RadioButton>("horizontalFillRadioButton").Checked = true;
 			Bitmap horizontal = Saved("horizontal.png");
 			Assert.Equal(new[] { red, white }, new[] { Pixel(horizontal, 2, 2, 6), Pixel(horizontal, 2, 9, 6) });
+			// With a single bin each red cell fills its whole shape.
+			Get<TextBox>("numBinsTextBox").Text = "1";
+			foreach (String format in new[] { "inkBlot", "vertFill", "horizontalFill" })
+			{
+				Get<RadioButton>(format + "RadioButton").Checked = true;
+				Assert.Equal(Rgb(255, 0, 0), Pixel(Saved(format + ".png"), 3, 6, 6));
+			}
 		}
 
 		[Fact]
@@ -282,9 +289,10 @@ namespace HeatmapBuilder.Tests
 			Get<TextBox>("numBinsTextBox").Text = "2";
 			Get<CheckBox>("linearColorCheckBox").Checked = true;
 			Assert.True(Get<Button>("color1Button").Enabled && Get<Button>("color2Button").Enabled);
-			Assert.Equal(new[] { "Color" }, Click("color1Button_Click", null, Color.FromArgb(200, 0, 0)));
-			Assert.Equal(new[] { "Color" }, Click("color2Button_Click", null, Color.FromArgb(0, 0, 200)));
-			// Each bin takes the colour at its centre: a quarter and three quarters of the way.
+			Assert.Equal(new[] { "Color" }, Click("color1Button_Click", null, Color.FromArgb(201, 0, 0)));
+			Assert.Equal(new[] { "Color" }, Click("color2Button_Click", null, Color.FromArgb(0, 0, 201)));
+			// Each bin takes the colour at its centre: a quarter and three quarters of the way,
+			// 50.25 and 150.75, rounded down.
 			int first = Rgb(150, 0, 50);
 			int second = Rgb(50, 0, 150);
 			Assert.Equal(new[] { first, first, second, second, second }, Row(Saved("morph.png"), 0));
