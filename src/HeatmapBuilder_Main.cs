@@ -1553,7 +1553,7 @@ namespace HeatmapBuilder
 				{
 					String line;
 					String textStr; // character text that constitutes a column
-					int lineOfText;
+					int charCode;
 					char oneChar;
 					ArrayList colOfText;
 					int numCols = -1;
@@ -1572,9 +1572,9 @@ namespace HeatmapBuilder
 						textStr = "";
 						using (StringReader lineReader = new StringReader(line))
 						{
-							while((lineOfText = lineReader.Read()) != -1)
+							while((charCode = lineReader.Read()) != -1)
 							{
-								oneChar = System.Convert.ToChar(lineOfText);
+								oneChar = System.Convert.ToChar(charCode);
 								// Tabs split the fields, and an empty field is skipped rather than
 								// stored. Consecutive tabs therefore collapse, and an empty cell
 								// shifts later values left instead of adding a column.
@@ -1757,7 +1757,7 @@ namespace HeatmapBuilder
 
 			// set up variables for text writing
 			RectangleF labelPointStart;
-			Single rotationDegrees;
+			Single vertLabelLength;
 
 			// output vertical labels if colLabelsAboveRadioButton is checked
 			float xTraversed = xBorderSize;
@@ -1765,12 +1765,12 @@ namespace HeatmapBuilder
 			if(colLabelsAboveRadioButton.Checked == true)
 			{
 				xTraversed = xBorderSize + colWidth / 3;
-				rotationDegrees = GetMaxPixelsVerticalLabel();
+				vertLabelLength = GetMaxPixelsVerticalLabel();
 				labelPointStart = new RectangleF(
 					-xTraversed, 
 					-yTraversed, 
 					colWidth, 
-					rotationDegrees);
+					vertLabelLength);
 
 				// The canvas is shifted down by the label length and turned 180 degrees, so
 				// vertical text drawn at negative coordinates lands above the grid. Each column
@@ -1792,13 +1792,13 @@ namespace HeatmapBuilder
 				}
 
 				xTraversed = xBorderSize;
-				yTraversed += rotationDegrees;
+				yTraversed += vertLabelLength;
 				labelFormat.FormatFlags = 0;
 
 				// This undoes the rotation and moves the origin to below the label band. Later
 				// drawing uses unrotated page coordinates, offset by the label length.
 				graphicIO.TranslateTransform(colWidth * (((ArrayList)listOfRows[0]).Count - 2),
-					rotationDegrees);
+					vertLabelLength);
 				graphicIO.RotateTransform(180);
 			}
 			// The x position moves past every numeric column plus one gap column. Example: 5
@@ -1831,11 +1831,11 @@ namespace HeatmapBuilder
 
 			// MinMax is a reference type, so SetFileMinMax fills this instance in place.
 			MinMax minMax = new MinMax();
-			Boolean numFormatError = SetFileMinMax(minMax, listOfRows); // check that they're all number
+			Boolean allNumeric = SetFileMinMax(minMax, listOfRows); // check that they're all number
 			
 			// A false result means a non-numeric cell, which has already been reported. The
 			// progress display is reset before abandoning the image.
-			if(numFormatError == false) // make sure data is all numbers
+			if(allNumeric == false) // make sure data is all numbers
 			{
 				generateImageProgressBar.Value = 0;
 				generateImageStatusBar.Text = "";
@@ -1862,7 +1862,7 @@ namespace HeatmapBuilder
 					if(gridLinesVisibleCheckBox.Checked == true)
 						graphicIO.DrawRectangle(blackPen, xTraversed, yTraversed, colWidth, rowHeight);
 
-					float possibleInt = (float)Convert.ToDouble(colEnum.Current);
+					float cellValue = (float)Convert.ToDouble(colEnum.Current);
 					int bin;
 					// The bins are half-open, [binMin, binMax), so a value equal to the maximum
 					// matches no bin and runs past the loop. When max equals min, binSize is zero
@@ -1872,7 +1872,7 @@ namespace HeatmapBuilder
 					{
 						Single binMin = minMax.min + (float)(bin - 1) * binSize;
 						Single binMax = minMax.min + (float)bin * binSize;
-						if(possibleInt < binMax && possibleInt >= binMin)
+						if(cellValue < binMax && cellValue >= binMin)
 						{
 							break;
 						}
@@ -1886,7 +1886,7 @@ namespace HeatmapBuilder
 						// The midpoint of min and max splits the cells into the red branch and the
 						// green branch. The shape modes below use the same test to choose the
 						// direction of their size formula.
-						if(possibleInt >= (minMax.max + minMax.min)/2) // red
+						if(cellValue >= (minMax.max + minMax.min)/2) // red
 						{
 							// Integer arithmetic is used throughout. With numBins 50 and bin 40,
 							// red is 255*40/50 = 204. The top bin always gives full red.
@@ -1938,14 +1938,14 @@ namespace HeatmapBuilder
 					{
 						if(colWidth < rowHeight)
 						{
-							if(possibleInt >= (minMax.max + minMax.min)/2) // red
+							if(cellValue >= (minMax.max + minMax.min)/2) // red
 								fillRectHeight = (float)colWidth * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f));
 							else
 								fillRectHeight = (float)colWidth * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f));
 						}
 						else
 						{
-							if(possibleInt >= (minMax.max + minMax.min)/2) // red
+							if(cellValue >= (minMax.max + minMax.min)/2) // red
 								fillRectHeight = (float)rowHeight * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f));
 							else
 								fillRectHeight = (float)rowHeight * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f));
@@ -1961,7 +1961,7 @@ namespace HeatmapBuilder
 					else if(vertFillRadioButton.Checked == true)
 					{
 						fillRectX = xTraversed;
-						if(possibleInt >= (minMax.max + minMax.min)/2) // red
+						if(cellValue >= (minMax.max + minMax.min)/2) // red
 						{
 							// The fill is anchored to the bottom of the cell, so Y is the cell
 							// bottom minus the fill height. The same fraction as the ink blot
@@ -1989,7 +1989,7 @@ namespace HeatmapBuilder
 						fillRectY = yTraversed;
 						// The fill grows from the left edge. Its width is the same fraction of
 						// colWidth as the other shapes use.
-						if(possibleInt >= (minMax.max + minMax.min)/2) // red
+						if(cellValue >= (minMax.max + minMax.min)/2) // red
 							graphicIO.FillRectangle(textBrush, 
 								fillRectX, 
 								fillRectY, 
@@ -2273,7 +2273,7 @@ namespace HeatmapBuilder
 
 			// set up variables for text writing
 			RectangleF labelPointStart;
-			Single rotationDegrees;
+			Single vertLabelLength;
 
 			// output vertical labels if colLabelsAboveRadioButton is checked
 			float xTraversed = xBorderSize;
@@ -2281,12 +2281,12 @@ namespace HeatmapBuilder
 			if(colLabelsAboveRadioButton.Checked == true)
 			{
 				xTraversed = xBorderSize + colWidth / 3;
-				rotationDegrees = GetMaxPixelsVerticalLabel();
+				vertLabelLength = GetMaxPixelsVerticalLabel();
 				labelPointStart = new RectangleF(
 					-xTraversed, 
 					-yTraversed, 
 					colWidth, 
-					rotationDegrees);
+					vertLabelLength);
 
 				graphicIO.TranslateTransform(0, labelPointStart.Height);
 				graphicIO.RotateTransform(180);
@@ -2302,11 +2302,11 @@ namespace HeatmapBuilder
 				}
 
 				xTraversed = xBorderSize;
-				yTraversed += rotationDegrees;
+				yTraversed += vertLabelLength;
 				labelFormat.FormatFlags = 0;
 
 				graphicIO.TranslateTransform(colWidth * (((ArrayList)listOfRows[0]).Count - 2),
-					rotationDegrees);
+					vertLabelLength);
 				graphicIO.RotateTransform(180);
 			}
 			for(int i = 0; i < ((ArrayList)rowEnum.Current).Count - 1; i++)
@@ -2334,7 +2334,7 @@ namespace HeatmapBuilder
 			yTraversed += rowHeight;
 
 			HeatmapBuilder_Main.MinMax minMax;
-			Boolean numFormatError;
+			Boolean allNumeric;
 			int currRow;
 			while(rowEnum.MoveNext())
 			{
@@ -2343,9 +2343,9 @@ namespace HeatmapBuilder
 				// IndexOf + 1 gives the 1-based line number counting the header, used in error
 				// messages.
 				currRow = listOfRows.IndexOf(rowEnum.Current) + 1;
-				numFormatError = SetRowMinMax(minMax, (ArrayList)rowEnum.Current, currRow); // check that they're all number
+				allNumeric = SetRowMinMax(minMax, (ArrayList)rowEnum.Current, currRow); // check that they're all number
 			
-				if(numFormatError == false) // make sure data is all numbers
+				if(allNumeric == false) // make sure data is all numbers
 				{
 					generateImageProgressBar.Value = 0;
 					generateImageStatusBar.Text = "";
@@ -2371,7 +2371,7 @@ namespace HeatmapBuilder
 
 					// SetRowMinMax has parsed every cell of this row, so the conversion here
 					// matches the values the range was built from.
-					float possibleInt = (float)Convert.ToDouble(colEnum.Current);
+					float cellValue = (float)Convert.ToDouble(colEnum.Current);
 					int bin;
 					// This uses the same half-open bins as the table-wide version, but min and max
 					// come from this row only. A value equal to the row maximum, or a row of equal
@@ -2380,7 +2380,7 @@ namespace HeatmapBuilder
 					{
 						Single binMin = minMax.min + (float)(bin - 1) * binSize;
 						Single binMax = minMax.min + (float)bin * binSize;
-						if(possibleInt < binMax && possibleInt >= binMin)
+						if(cellValue < binMax && cellValue >= binMin)
 						{
 							break;
 						}
@@ -2391,7 +2391,7 @@ namespace HeatmapBuilder
 
 					if(linearColorCheckBox.Checked == false)
 					{
-						if(possibleInt >= (minMax.max + minMax.min)/2) // red
+						if(cellValue >= (minMax.max + minMax.min)/2) // red
 						{
 							red = 255 * bin/numBins;
 							green = blue = 0;
@@ -2433,14 +2433,14 @@ namespace HeatmapBuilder
 					{
 						if(colWidth < rowHeight)
 						{
-							if(possibleInt >= (minMax.max + minMax.min)/2) // red
+							if(cellValue >= (minMax.max + minMax.min)/2) // red
 								fillRectHeight = (float)colWidth * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f));
 							else
 								fillRectHeight = (float)colWidth * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f));
 						}
 						else
 						{
-							if(possibleInt >= (minMax.max + minMax.min)/2) // red
+							if(cellValue >= (minMax.max + minMax.min)/2) // red
 								fillRectHeight = (float)rowHeight * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f));
 							else
 								fillRectHeight = (float)rowHeight * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f));
@@ -2455,7 +2455,7 @@ namespace HeatmapBuilder
 					else if(vertFillRadioButton.Checked == true)
 					{
 						fillRectX = xTraversed;
-						if(possibleInt >= (minMax.max + minMax.min)/2) // red
+						if(cellValue >= (minMax.max + minMax.min)/2) // red
 						{
 							fillRectY = yTraversed + rowHeight - (float)rowHeight * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f));
 							graphicIO.FillRectangle(textBrush, 
@@ -2478,7 +2478,7 @@ namespace HeatmapBuilder
 					{
 						fillRectX = xTraversed;
 						fillRectY = yTraversed;
-						if(possibleInt >= (minMax.max + minMax.min)/2) // red
+						if(cellValue >= (minMax.max + minMax.min)/2) // red
 							graphicIO.FillRectangle(textBrush, 
 								fillRectX, 
 								fillRectY, 
