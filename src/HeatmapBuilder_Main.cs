@@ -1870,8 +1870,8 @@ namespace HeatmapBuilder
 					// the value 4 falls in bin 3, covering [4, 6).
 					for(bin = 1; bin <= numBins; bin++)
 					{
-						Single binMin = minMax.min + (float)(bin - 1) * binSize;
-						Single binMax = minMax.min + (float)bin * binSize;
+						Single binMin = minMax.min + (bin - 1) * binSize;
+						Single binMax = minMax.min + bin * binSize;
 						if(cellValue < binMax && cellValue >= binMin)
 						{
 							break;
@@ -1939,16 +1939,16 @@ namespace HeatmapBuilder
 						if(colWidth < rowHeight)
 						{
 							if(cellValue >= (minMax.max + minMax.min)/2) // red
-								fillRectHeight = (float)colWidth * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f));
+								fillRectHeight = colWidth * ((bin - numBins / 2f) / (numBins / 2f));
 							else
-								fillRectHeight = (float)colWidth * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f));
+								fillRectHeight = colWidth * ((numBins / 2f - bin) / (numBins / 2f));
 						}
 						else
 						{
 							if(cellValue >= (minMax.max + minMax.min)/2) // red
-								fillRectHeight = (float)rowHeight * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f));
+								fillRectHeight = rowHeight * ((bin - numBins / 2f) / (numBins / 2f));
 							else
-								fillRectHeight = (float)rowHeight * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f));
+								fillRectHeight = rowHeight * ((numBins / 2f - bin) / (numBins / 2f));
 						}
 
 						// Centring keeps the blot in the middle of the cell whatever its diameter.
@@ -1966,21 +1966,21 @@ namespace HeatmapBuilder
 							// The fill is anchored to the bottom of the cell, so Y is the cell
 							// bottom minus the fill height. The same fraction as the ink blot
 							// scales the height.
-							fillRectY = yTraversed + rowHeight - (float)rowHeight * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f));
+							fillRectY = yTraversed + rowHeight - rowHeight * ((bin - numBins / 2f) / (numBins / 2f));
 							graphicIO.FillRectangle(textBrush, 
 								fillRectX, 
 								fillRectY, 
 								colWidth, 
-								(float)rowHeight * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f)));
+								rowHeight * ((bin - numBins / 2f) / (numBins / 2f)));
 						}
 						else
 						{
-							fillRectY = yTraversed + rowHeight - (float)rowHeight * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f));
+							fillRectY = yTraversed + rowHeight - rowHeight * ((numBins / 2f - bin) / (numBins / 2f));
 							graphicIO.FillRectangle(textBrush, 
 								fillRectX, 
 								fillRectY, 
 								colWidth, 
-								(float)rowHeight * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f)));
+								rowHeight * ((numBins / 2f - bin) / (numBins / 2f)));
 						}
 					}
 					else if(horizontalFillRadioButton.Checked == true)
@@ -1993,13 +1993,13 @@ namespace HeatmapBuilder
 							graphicIO.FillRectangle(textBrush, 
 								fillRectX, 
 								fillRectY, 
-								(float)colWidth * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f)), 
+								colWidth * ((bin - numBins / 2f) / (numBins / 2f)), 
 								rowHeight);
 						else
 							graphicIO.FillRectangle(textBrush, 
 								fillRectX, 
 								fillRectY, 
-								(float)colWidth * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f)), 
+								colWidth * ((numBins / 2f - bin) / (numBins / 2f)), 
 								rowHeight);
 					}
 
@@ -2017,19 +2017,16 @@ namespace HeatmapBuilder
 				{
 					colEnum.MoveNext();
 					colEnum.MoveNext();
-					RemoveQuotes((String)colEnum.Current);
 					graphicIO.DrawString(RemoveQuotes((String)colEnum.Current), labelFont, textBrush,
 						xTraversed, yTraversed, labelFormat);
 				}
 				else
 				{
 					colEnum.MoveNext();
-					RemoveQuotes((String)colEnum.Current);
 					graphicIO.DrawString(RemoveQuotes((String)colEnum.Current), labelFont, textBrush,
 						xTraversed, yTraversed, labelFormat);
 					xTraversed += (int)GetMaxPixelsHorizontalLabelFirstCol();
 					colEnum.MoveNext();
-					RemoveQuotes((String)colEnum.Current);
 					graphicIO.DrawString(RemoveQuotes((String)colEnum.Current), labelFont, textBrush,
 						xTraversed, yTraversed, labelFormat);
 				}
@@ -2333,7 +2330,7 @@ namespace HeatmapBuilder
 			xTraversed = xBorderSize;
 			yTraversed += rowHeight;
 
-			HeatmapBuilder_Main.MinMax minMax;
+			MinMax minMax;
 			Boolean allNumeric;
 			int currRow;
 			while(rowEnum.MoveNext())
@@ -2378,8 +2375,8 @@ namespace HeatmapBuilder
 					// values, ends in the top bin.
 					for(bin = 1; bin <= numBins; bin++)
 					{
-						Single binMin = minMax.min + (float)(bin - 1) * binSize;
-						Single binMax = minMax.min + (float)bin * binSize;
+						Single binMin = minMax.min + (bin - 1) * binSize;
+						Single binMax = minMax.min + bin * binSize;
 						if(cellValue < binMax && cellValue >= binMin)
 						{
 							break;
@@ -2434,16 +2431,16 @@ namespace HeatmapBuilder
 						if(colWidth < rowHeight)
 						{
 							if(cellValue >= (minMax.max + minMax.min)/2) // red
-								fillRectHeight = (float)colWidth * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f));
+								fillRectHeight = colWidth * ((bin - numBins / 2f) / (numBins / 2f));
 							else
-								fillRectHeight = (float)colWidth * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f));
+								fillRectHeight = colWidth * ((numBins / 2f - bin) / (numBins / 2f));
 						}
 						else
 						{
 							if(cellValue >= (minMax.max + minMax.min)/2) // red
-								fillRectHeight = (float)rowHeight * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f));
+								fillRectHeight = rowHeight * ((bin - numBins / 2f) / (numBins / 2f));
 							else
-								fillRectHeight = (float)rowHeight * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f));
+								fillRectHeight = rowHeight * ((numBins / 2f - bin) / (numBins / 2f));
 						}
 
 						fillRectX = xTraversed + (colWidth - fillRectHeight) / 2;
@@ -2457,21 +2454,21 @@ namespace HeatmapBuilder
 						fillRectX = xTraversed;
 						if(cellValue >= (minMax.max + minMax.min)/2) // red
 						{
-							fillRectY = yTraversed + rowHeight - (float)rowHeight * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f));
+							fillRectY = yTraversed + rowHeight - rowHeight * ((bin - numBins / 2f) / (numBins / 2f));
 							graphicIO.FillRectangle(textBrush, 
 								fillRectX, 
 								fillRectY, 
 								colWidth, 
-								(float)rowHeight * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f)));
+								rowHeight * ((bin - numBins / 2f) / (numBins / 2f)));
 						}
 						else
 						{
-							fillRectY = yTraversed + rowHeight - (float)rowHeight * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f));
+							fillRectY = yTraversed + rowHeight - rowHeight * ((numBins / 2f - bin) / (numBins / 2f));
 							graphicIO.FillRectangle(textBrush, 
 								fillRectX, 
 								fillRectY, 
 								colWidth, 
-								(float)rowHeight * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f)));
+								rowHeight * ((numBins / 2f - bin) / (numBins / 2f)));
 						}
 					}
 					else if(horizontalFillRadioButton.Checked == true)
@@ -2482,13 +2479,13 @@ namespace HeatmapBuilder
 							graphicIO.FillRectangle(textBrush, 
 								fillRectX, 
 								fillRectY, 
-								(float)colWidth * (((float)bin - (float)(numBins / 2f)) / (numBins / 2f)), 
+								colWidth * ((bin - numBins / 2f) / (numBins / 2f)), 
 								rowHeight);
 						else
 							graphicIO.FillRectangle(textBrush, 
 								fillRectX, 
 								fillRectY, 
-								(float)colWidth * (((float)(numBins / 2f) - (float)bin) / (numBins / 2f)), 
+								colWidth * ((numBins / 2f - bin) / (numBins / 2f)), 
 								rowHeight);
 					}
 
@@ -2504,19 +2501,16 @@ namespace HeatmapBuilder
 				{
 					colEnum.MoveNext();
 					colEnum.MoveNext();
-					RemoveQuotes((String)colEnum.Current);
 					graphicIO.DrawString(RemoveQuotes((String)colEnum.Current), labelFont, textBrush,
 						xTraversed, yTraversed, labelFormat);
 				}
 				else
 				{
 					colEnum.MoveNext();
-					RemoveQuotes((String)colEnum.Current);
 					graphicIO.DrawString(RemoveQuotes((String)colEnum.Current), labelFont, textBrush,
 						xTraversed, yTraversed, labelFormat);
 					xTraversed += (int)GetMaxPixelsHorizontalLabelFirstCol();
 					colEnum.MoveNext();
-					RemoveQuotes((String)colEnum.Current);
 					graphicIO.DrawString(RemoveQuotes((String)colEnum.Current), labelFont, textBrush,
 						xTraversed, yTraversed, labelFormat);
 				}
