@@ -1245,7 +1245,7 @@ namespace HeatmapBuilder
 				{
 					// Empty text keeps the trackbar at its minimum. Generation separately rejects
 					// an empty box.
-					numBinsTrackBar.Value = 1;
+					numBinsTrackBar.Value = numBinsTrackBar.Minimum;
 				}
 				else
 				{
